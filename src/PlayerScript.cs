@@ -30,7 +30,7 @@ public class PlayerScript : MonoBehaviour {
 		if (SteamManager.Initialized)
 		{
 			string name = SteamFriends.GetPersonaName();
-			Debug.Log("Player : " + this.name);
+			Debug.Log("Player : " + name);
 		}
 		
 		// The unlocked state is read once here. Update compares against these copies to decide
@@ -154,6 +154,8 @@ public class PlayerScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update()
 	{
+		nVar.MP = Input.mousePosition;
+		
 		// All input, tips and achievement checks are skipped while paused or after the game is won
 		// or lost.
 		if (Time.timeScale != 0 && !nVar.Game_Over && !nVar.Game_Win)
