@@ -533,7 +533,7 @@ namespace UnityEngine.UI
 	public class Image : Component
 	{
 		public Color color = new Color(1, 1, 1, 1);
-		float fill = 1;
+		float fill;
 
 		// kept within 0 to 1
 		public float fillAmount

@@ -9,12 +9,12 @@ public class MenuTests
 	[Fact]
 	public void MenuOpensScaledWithLockedAchievementsAndLoad()
 	{
+		Start();
 		SteamUserStats.SetAchievement("LV_10");
 		nVar.Boss = 2;
 		nVar.Game_Over = nVar.Game_Win = true;
 		nVar.inPanel = 1;
 		Time.timeScale = 0;
-		Start();
 		string said = Run("screen 1280 720", "frames 1");
 		Assert.Equal(0.768f, Obj("Canvas").GetComponent<CanvasScaler>().scaleFactor, 4);
 		Assert.True(Interactable("bLV10"));

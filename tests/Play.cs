@@ -1,7 +1,10 @@
 // Drives the start (Host) as a user would type to it, and reads the scene it builds.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using Steamworks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,9 +15,10 @@ static class Play
 {
 	static StringWriter output;
 
-	// Starts the program on a PlayerPrefs file with these lines.
+	// Starts the program, as a new run, on a PlayerPrefs file with these lines.
 	public static void Start(params string[] prefs)
 	{
+		((HashSet<string>)typeof(SteamUserStats).GetField("unlocked", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
 		PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "tests-PlayerPrefs.txt");
 		File.WriteAllLines(PlayerPrefs.path, prefs);
 		Console.SetOut(output = new StringWriter());
@@ -38,6 +42,12 @@ static class Play
 	}
 
 	public static bool Ended;
+
+	// Places the arm, the arrow counter and the passive-skill row, and points right of the arm.
+	public static void Aim()
+	{
+		Run("place Arm 100 100", "place ArrowA 100 400", "place PS 100 0", "mouse 400 200");
+	}
 
 	public static GameObject Obj(string path) => GameObject.Find(path);
 	public static bool Active(string path) => Obj(path).activeInHierarchy;
