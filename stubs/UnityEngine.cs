@@ -48,7 +48,6 @@ namespace UnityEngine
 			PlayerLoop.objects.Add(this);
 		}
 
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public void SetActive(bool value)
@@ -402,12 +401,11 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1920, height = 1080;
+		public static int width = 1920;
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
 			Screen.width = width;
-			Screen.height = height;
 		}
 	}
 
