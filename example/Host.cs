@@ -84,7 +84,7 @@ public static class Host
 					if (!AfterFrame())
 						return false;
 				}
-				break;
+				return true;
 			case "show":
 				Show(w[1]);
 				break;

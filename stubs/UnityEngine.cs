@@ -487,8 +487,12 @@ namespace UnityEngine
 		static bool Overlap(BoxCollider2D a, BoxCollider2D b)
 		{
 			for (int axis = 0; axis < 2; axis++)
-				if (Math.Abs(a.Box(axis).centre - b.Box(axis).centre) >= a.Box(axis).half + b.Box(axis).half)
+			{
+				var (centreA, halfA) = a.Box(axis);
+				var (centreB, halfB) = b.Box(axis);
+				if (Math.Abs(centreA - centreB) >= halfA + halfB)
 					return false;
+			}
 			return true;
 		}
 
