@@ -15,7 +15,7 @@ public class PlayerScript : MonoBehaviour {
 	private Vector2 Offset;
 	
 	public GameObject Panel_Status, Panel_Skill, Panel_Craft, BoxC, Panel_Level;
-	private bool Mana, Heal, No_Arrow;
+	private bool Mana, Heal, No_Arrow, HealG;
 	public GameObject PeopleTip;
 	private int PeopleTime;
 	private bool Tip_Stoneman, Tip_Wizards_Boss, Tip_Wizards_Boss_End, Tip_Ninja;
@@ -198,9 +198,9 @@ public class PlayerScript : MonoBehaviour {
 			if (Input.GetKeyDown(KeyCode.A) && nVar.BottleG > 0)
 			{
 				nVar.BottleG--;
-				// 11 is the signal for Update to start the heal chain. The tick count itself is
-				// set there.
-				nVar.UseG = 11;
+				// Each bottle adds ten ticks. Update starts the heal chain when none is running.
+				nVar.UseG += 10;
+				nVar.Sound_BottleG = 1;
 			}
 			if (Input.GetKeyDown(KeyCode.S) && nVar.BottleB > 0)
 			{
@@ -458,10 +458,9 @@ public class PlayerScript : MonoBehaviour {
 				StartCoroutine(SetHeal());
 			}
 			
-			if (nVar.UseG == 11)
+			if (nVar.UseG > 0 && !HealG)
 			{
-				nVar.UseG = 10;
-				nVar.Sound_BottleG = 1;
+				HealG = true;
 				StartCoroutine(SetUseG());
 			}
 			
@@ -761,8 +760,8 @@ public class PlayerScript : MonoBehaviour {
 	{
 		yield return new WaitForSeconds(0.5f);
 		
-		// UseG counts the ticks left. Update turns 11 into 10 and starts the chain, so one potion
-		// gives 10 ticks half a second apart, about 50 percent over 5 seconds.
+		// UseG counts the ticks left and HealG holds one chain at a time, so one potion gives 10
+		// ticks half a second apart, about 50 percent over 5 seconds.
 		if (nVar.UseG >= 1)
 		{
 			nVar.UseG--;
@@ -785,6 +784,8 @@ public class PlayerScript : MonoBehaviour {
 			
 			StartCoroutine(SetUseG());
 		}
+		else
+			HealG = false;
 	}
 	
 	/// <summary>
@@ -1198,7 +1199,8 @@ public class PlayerScript : MonoBehaviour {
 		if (EventSystem.current.currentSelectedGameObject.name == "Bottle_Green" && !nVar.Game_Over && nVar.BottleG > 0)
 		{
 			nVar.BottleG--;
-			nVar.UseG = 11;
+			nVar.UseG += 10;
+			nVar.Sound_BottleG = 1;
 		}
 		
 		if (EventSystem.current.currentSelectedGameObject.name == "Bottle_Blue" && !nVar.Game_Over && nVar.BottleB > 0)
