@@ -111,14 +111,12 @@ public partial class GameScript : MonoBehaviour
         //-------- Status --------
         S_LV.GetComponent<Text>().text = "Lv." + nVar.PLV;
         S_MP.GetComponent<Text>().text = nVar.PMP.ToString("F0") + " / " + nVar.mPMP_Max.ToString("F0");
-        // Bar fill is current over maximum. For example, 30 MP of 120 gives 0.25. The float casts
-        // keep integer division from rounding every partial bar down to 0.
-        float S_MPP = ((float)(nVar.PMP) / (float)(nVar.mPMP_Max));
-        S_MP_Bar.fillAmount = S_MPP;
+        // Bar fill is current over maximum. For example, 30 MP of 120 gives 0.25.
+        S_MP_Bar.fillAmount = nVar.PMP / nVar.mPMP_Max;
         S_XP.GetComponent<Text>().text = nVar.PXP + " / " + nVar.PXP_Max;
-        // XP uses the same ratio. For example, 45 of 180 fills a quarter of the bar.
-        float S_XPP = ((float)(nVar.PXP) / (float)(nVar.PXP_Max));
-        S_XP_Bar.fillAmount = S_XPP;
+        // XP uses the same ratio. For example, 45 of 180 fills a quarter of the bar. The float
+        // cast keeps integer division from rounding every partial bar down to 0.
+        S_XP_Bar.fillAmount = (float)nVar.PXP / nVar.PXP_Max;
 
         ArrowA.GetComponent<Text>().text = "" + nVar.ArrowA;
         BottleG.GetComponent<Text>().text = "" + nVar.BottleG;
@@ -142,8 +140,8 @@ public partial class GameScript : MonoBehaviour
         vMP_Regen.GetComponent<Text>().text = "+" + (nVar.P_Mana * 10).ToString("F0");
 
         //-------- Panel Wall --------
-        int WDCC = Mathf.CeilToInt((nVar.mAD) * (nVar.mC_D));
-        vwAttack.GetComponent<Text>().text = Mathf.CeilToInt((WDCC) * 0.85f) + " - " + WDCC;
+        int WallDamage = Mathf.CeilToInt(nVar.mAD * nVar.mC_D);
+        vwAttack.GetComponent<Text>().text = Mathf.CeilToInt(WallDamage * 0.85f) + " - " + WallDamage;
         // The wall hit interval is a fixed display value of 0.30 seconds and does not come from
         // nVar.
         vwAttack_Speed.GetComponent<Text>().text = 0.3f.ToString("F2") + "s / Hit";
@@ -215,19 +213,16 @@ public partial class GameScript : MonoBehaviour
         Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level").gameObject.GetComponent<Text>().text = "" + nVar.GLV + " / 100";
         // Gate level progress is measured against a fixed 100. For example, GLV 25 shows "25 /
         // 100" and fills a quarter of the bar.
-        float GLVL = ((float)(nVar.GLV) / 100);
-        Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level_BG").gameObject.transform.Find("Level_Bar").gameObject.GetComponent<Image>().fillAmount = GLVL;
+        Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Level_BG").gameObject.transform.Find("Level_Bar").gameObject.GetComponent<Image>().fillAmount = (float)nVar.GLV / 100;
 
         Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave").gameObject.GetComponent<Text>().text = "" + nVar.GLVC + " / " + nVar.GLVC_Max;
         // Wave progress is waves done over the wave maximum. For example, 3 of 10 fills 0.3 of the
         // bar.
-        float GLVCW = ((float)(nVar.GLVC) / (float)(nVar.GLVC_Max));
-        Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave_BG").gameObject.transform.Find("Wave_Bar").gameObject.GetComponent<Image>().fillAmount = GLVCW;
+        Box_Gate.transform.Find("Box_TR").gameObject.transform.Find("Wave_BG").gameObject.transform.Find("Wave_Bar").gameObject.GetComponent<Image>().fillAmount = (float)nVar.GLVC / nVar.GLVC_Max;
 
         //-------- Gate --------
         C_HP.GetComponent<Text>().text = "" + (int)nVar.C_HP + " / " + (int)nVar.mC_HP_Max;
-        float WHPB = ((float)(nVar.C_HP) / (float)(nVar.mC_HP_Max));
-        C_HP_Bar.fillAmount = WHPB;
+        C_HP_Bar.fillAmount = nVar.C_HP / nVar.mC_HP_Max;
 
         // The Game_Over and Game_Win checks keep this from firing again on later frames or after a
         // win. Game_Over is set before the coroutine starts, so the panel, sound flag and
@@ -246,9 +241,7 @@ public partial class GameScript : MonoBehaviour
             Box_Enemy.SetActive(true);
             E_Name.GetComponent<Text>().text = nVar.E_Name;
             E_HP.GetComponent<Text>().text = nVar.E_HP + " / " + nVar.E_HP_Max;
-            float _E_HP_Bar = ((float)(nVar.E_HP) / (float)(nVar.E_HP_Max));
-            E_HP_Bar.fillAmount = _E_HP_Bar;
-            Box_Enemy.SetActive(true);
+            E_HP_Bar.fillAmount = (float)nVar.E_HP / nVar.E_HP_Max;
             // E_Status guards the hide coroutine, so only one copy starts however many frames the
             // box stays visible. It is set before the coroutine starts for that reason.
             if (!nVar.E_Status)
@@ -262,7 +255,7 @@ public partial class GameScript : MonoBehaviour
             Box_Enemy.SetActive(false);
         }
 
-        //-------- Resuorce --------
+        //-------- Resource --------
         vTSawmill.transform.Find("Text").gameObject.GetComponent<Text>().text = "Sawmill Lv." + nVar.Wood_Lv;
         vTFarmhouse.transform.Find("Text").gameObject.GetComponent<Text>().text = "Farm Lv." + nVar.Food_Lv;
         vTMine.transform.Find("Text").gameObject.GetComponent<Text>().text = "Mine Lv." + nVar.Ore_Lv;
