@@ -8,7 +8,7 @@ using Steamworks;
 public class PlayerScript : MonoBehaviour {
 	public GameObject Arm, ArmFocus, ArmShoot, ArrowA, Arrow, ArrowHead_Fire, ArrowHead_Frost, Fire, QNoArrows, TextDamage;
 	public GameObject Box_Status, LevelupEffect, Player, Warrior, Castle, Enemy, Stoneman, Stone, Box_Gate, Wizards, Ninja, Trap_Ground, TrapNinja_Ground, TorchFire1, TorchFire2, Quote;
-	private int PeopleTime1 = 60, PeopleTime2 = 120;
+	private int PeopleTime_Min = 60, PeopleTime_Max = 120;
 	public GameObject PS, PSTip, UseArrow, UseArrowFire, UseArrowFrost, UseBottleG, UseBottleB, UseRollingStone, RollingStone_Load, UseThunderbolt, Thunderbolt, Thunderbolt_Load;
 	public GameObject PS_FastHand, PS_RapidShot, PS_HeadShot, PS_Flame, PS_BigIce, PS_Pusher, PS_Impact, PS_Focus, PS_TeamWork, PS_Energize, PS_GodBless, PS_MoreStrength, PS_Powerful, PS_MiniStun, PS_RollingStun;
 	private int rSound;
@@ -127,27 +127,27 @@ public class PlayerScript : MonoBehaviour {
 		// Above PLV 100 none of these branches match and the field defaults of 60 and 120 stay.
 		if (nVar.PLV <= 40)
 		{
-			PeopleTime1 = 90;
-			PeopleTime2 = 210;
+			PeopleTime_Min = 90;
+			PeopleTime_Max = 210;
 		}
 		else if (nVar.PLV <= 60)
 		{
-			PeopleTime1 = 80;
-			PeopleTime2 = 180;
+			PeopleTime_Min = 80;
+			PeopleTime_Max = 180;
 		}
 		else if (nVar.PLV <= 80)
 		{
-			PeopleTime1 = 70;
-			PeopleTime2 = 150;
+			PeopleTime_Min = 70;
+			PeopleTime_Max = 150;
 		}
 		else if (nVar.PLV <= 100)
 		{
-			PeopleTime1 = 60;
-			PeopleTime2 = 120;
+			PeopleTime_Min = 60;
+			PeopleTime_Max = 120;
 		}
-		// The + 1 makes PeopleTime2 reachable because the int Random.Range max is exclusive. At
+		// The + 1 makes PeopleTime_Max reachable because the int Random.Range max is exclusive. At
 		// PLV 40 or below, the first offer comes after 90 to 210 ticks.
-		PeopleTime = Random.Range(PeopleTime1, PeopleTime2 + 1);
+		PeopleTime = Random.Range(PeopleTime_Min, PeopleTime_Max + 1);
 		StartCoroutine(SetPeople());
 	}
 	
@@ -560,23 +560,23 @@ public class PlayerScript : MonoBehaviour {
 			// countdown already running is not changed.
 			if (nVar.PLV <= 40)
 			{
-				PeopleTime1 = 90;
-				PeopleTime2 = 210;
+				PeopleTime_Min = 90;
+				PeopleTime_Max = 210;
 			}
 			else if (nVar.PLV <= 60)
 			{
-				PeopleTime1 = 80;
-				PeopleTime2 = 180;
+				PeopleTime_Min = 80;
+				PeopleTime_Max = 180;
 			}
 			else if (nVar.PLV <= 80)
 			{
-				PeopleTime1 = 70;
-				PeopleTime2 = 150;
+				PeopleTime_Min = 70;
+				PeopleTime_Max = 150;
 			}
 			else if (nVar.PLV <= 100)
 			{
-				PeopleTime1 = 60;
-				PeopleTime2 = 120;
+				PeopleTime_Min = 60;
+				PeopleTime_Max = 120;
 			}
 			
 			// The message follows the arm and its rotation is reset so the text stays upright.
@@ -804,9 +804,9 @@ public class PlayerScript : MonoBehaviour {
 	/// Step 1 shows the bubble for 3.5 seconds and step 2 hides it. The flag stays set 5 more
 	/// seconds so the tip cannot reappear at once.
 	/// </summary>
-	IEnumerator SetTip_Stoneman(int xValue)
+	IEnumerator SetTip_Stoneman(int step)
 	{
-		if (xValue == 1)
+		if (step == 1)
 		{
 			Quote.transform.Find("Tip_Stoneman").gameObject.SetActive(true);
 			
@@ -819,7 +819,7 @@ public class PlayerScript : MonoBehaviour {
 			yield return new WaitForSeconds(3.5f);
 			StartCoroutine(SetTip_Stoneman(2));
 		}
-		else if (xValue == 2)
+		else if (step == 2)
 		{
 			Quote.transform.Find("Tip_Stoneman").gameObject.SetActive(false);
 			
@@ -829,13 +829,13 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The xValue steps are chained bubbles. 1 and 2 show and hide the boss tip and then cool down.
+	/// The steps are chained bubbles. 1 and 2 show and hide the boss tip and then cool down.
 	/// 3, 4 and 5 are the win exchange shown by the ninja, then the stone man, then the wizard,
 	/// about 3 seconds each.
 	/// </summary>
-	IEnumerator SetTip_Wizards_Boss(int xValue)
+	IEnumerator SetTip_Wizards_Boss(int step)
 	{
-		if (xValue == 1)
+		if (step == 1)
 		{
 			Quote.transform.Find("Tip_Wizard").gameObject.SetActive(true);
 			
@@ -844,14 +844,14 @@ public class PlayerScript : MonoBehaviour {
 			yield return new WaitForSeconds(3.5f);
 			StartCoroutine(SetTip_Wizards_Boss(2));
 		}
-		else if (xValue == 2)
+		else if (step == 2)
 		{
 			Quote.transform.Find("Tip_Wizard").gameObject.SetActive(false);
 
 			yield return new WaitForSeconds(5);
 			Tip_Wizards_Boss = false;
 		}
-		else if (xValue == 3)
+		else if (step == 3)
 		{
 			Quote.transform.Find("Tip_Ninja").gameObject.SetActive(true);
 			
@@ -860,7 +860,7 @@ public class PlayerScript : MonoBehaviour {
 			yield return new WaitForSeconds(3f);
 			StartCoroutine(SetTip_Wizards_Boss(4));
 		}
-		else if (xValue == 4)
+		else if (step == 4)
 		{
 			Quote.transform.Find("Tip_Ninja").gameObject.SetActive(false);
 			Quote.transform.Find("Tip_Stoneman").gameObject.SetActive(true);
@@ -871,7 +871,7 @@ public class PlayerScript : MonoBehaviour {
 			yield return new WaitForSeconds(3);
 			StartCoroutine(SetTip_Wizards_Boss(5));
 		}
-		else if (xValue == 5)
+		else if (step == 5)
 		{
 			Quote.transform.Find("Tip_Stoneman").gameObject.SetActive(false);
 			Quote.transform.Find("Tip_Wizard").gameObject.SetActive(true);
@@ -883,9 +883,9 @@ public class PlayerScript : MonoBehaviour {
 		}
 	}
 	
-	IEnumerator SetTip_Ninja(int xValue)
+	IEnumerator SetTip_Ninja(int step)
 	{
-		if (xValue == 1)
+		if (step == 1)
 		{
 			Quote.transform.Find("Tip_Ninja").gameObject.SetActive(true);
 			
@@ -894,7 +894,7 @@ public class PlayerScript : MonoBehaviour {
 			yield return new WaitForSeconds(3.5f);
 			StartCoroutine(SetTip_Ninja(2));
 		}
-		else if (xValue == 2)
+		else if (step == 2)
 		{
 			Quote.transform.Find("Tip_Ninja").gameObject.SetActive(false);
 
@@ -909,7 +909,7 @@ public class PlayerScript : MonoBehaviour {
 	public void People_Decline()
 	{
 		PeopleTip.SetActive(false);
-		PeopleTime = Random.Range(PeopleTime1, PeopleTime2 + 1);
+		PeopleTime = Random.Range(PeopleTime_Min, PeopleTime_Max + 1);
 		
 		nVar.Sound_Click = 1;
 	}
@@ -958,7 +958,7 @@ public class PlayerScript : MonoBehaviour {
 			}
 			
 			PeopleTip.SetActive(false);
-			PeopleTime = Random.Range(PeopleTime1, PeopleTime2 + 1);
+			PeopleTime = Random.Range(PeopleTime_Min, PeopleTime_Max + 1);
 			
 			nVar.Sound_Levelup = 1;
 		}
@@ -988,9 +988,9 @@ public class PlayerScript : MonoBehaviour {
 			int rPeople = Random.Range(1, 3);
 			if (rPeople == 1)
 			{
-				// nVar.PLV / 3 is worked out before CeilToInt. If PLV is an int the result is
-				// already whole, and the upper bound is inclusive through the + 1. For example, at
-				// PLV 31 the bonus is 5 to 20.
+				// nVar.PLV / 3 is integer division, so the result is already whole before
+				// CeilToInt, and the upper bound is inclusive through the + 1. For example, at PLV
+				// 31 the bonus is 5 to 20.
 				rPeople = Random.Range(5, 10 + Mathf.CeilToInt(nVar.PLV / 3) + 1);
 				if (nVar.PLV >= 95 && nVar.PLV < 100)
 					rPeople += 6;
